@@ -34,7 +34,7 @@ public class PinballMode : MonoBehaviour, ISinglePlayerGameMode
         spManager.vehicle.GetComponent<VehicleParent>().boost = 1;
 	    spManager.vehicle.GetComponent<VehicleParent>().boostFillRate = 0;
 
-		turnsLeft = maxTurns;
+		turnsLeft = maxTurns - 1;
 
 		// This requires a scene object named "Bumpers"; its children become the pieces that
 		// ResetAllBumpers resets.

@@ -1,0 +1,8 @@
+public enum SoloGameMode
+{
+	FreeRoam,
+	FlagMode,
+	Bowling,
+	StuntMode,
+	PinballMode
+}
