@@ -45,7 +45,7 @@ public static class Level
 		_carCollider = Make("Collider", Make("Body", _car, 0, 1, 0), 0, 1, 0, "PlayerCar");
 		_carCollider.AddComponent<Collider>();
 		var arrow = Make("TargetArrow", _car, 0, 3, 0);
-		Add<Renderer>(arrow, "material", Resources.Load<Material>("ArrowMaterial"));
+		Add<Renderer>(arrow, "sharedMaterial", Resources.Load<Material>("ArrowMaterial"));
 		arrow.AddComponent<TargetArrow>();
 		arrow.SetActive(false);
 
@@ -70,7 +70,7 @@ public static class Level
 					var bumper = Make("Bumper", bumpers, i % 2 * 6 - 3, 0, 10 + i / 2 * 6, "PinballBumper");
 					bumper.AddComponent<Collider>();
 					var material = Resources.Load<Material>("BumperDefault");
-					Add<Renderer>(bumper, "material", material);
+					Add<Renderer>(bumper, "sharedMaterial", material);
 					Add<PinballColliders>(bumper, "defaultMaterial", material, "hitMaterial", Enumerable.Range(1, 5).Select(n => Resources.Load<Material>("BumperHit" + n)).ToArray());
 				}
 				var resetter = Make("Resetter", bumpers, 0, 0, -5);

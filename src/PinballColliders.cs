@@ -89,7 +89,7 @@ public class PinballColliders : MonoBehaviour
 					pinballMode.TriggerBumperScore(transformCache, 150);
 					// From the sixth hit on, the colour alternates between the last two hit
 					// materials so that the bumper flashes.
-					if (renderer.material == hitMaterial[4])
+					if (renderer.sharedMaterial == hitMaterial[4])
 						renderer.material = hitMaterial[3];
 					else 
 						renderer.material = hitMaterial[4];

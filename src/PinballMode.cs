@@ -125,7 +125,7 @@ public class PinballMode : MonoBehaviour, ISinglePlayerGameMode
             Social.ReportScore(SaveGameHandler.instance.GetScore("LEADERBOARD_ID_PINBALL"), "LEADERBOARD_ID_PINBALL", (bool success) =>
             {
                 // The text is rebuilt without the "Uploading" line instead of adding to it.
-                finaltext = "YOU GOT " + bumperScore + " POINTS.\nWANT TO TRY AGAIN?\n\nScore updated";
+                finaltext = "YOU GOT " + bumperScore + " POINTS.\nWANT TO TRY AGAIN?\n\n" + (success ? "Score updated" : "Score upload failed");
                 MainUIControler.Instance.FinishSoloMode(SoloGameMode.PinballMode, ModeName, finaltext, true);
             });
         else

@@ -151,8 +151,8 @@ public class SoloFlagMode : MonoBehaviour, ISinglePlayerGameMode
 		
 		if (Social.Active.localUser.authenticated)
 			Social.ReportScore(SaveGameHandler.instance.GetScore("LEADERBOARD_ID_FLAGS"), "LEADERBOARD_ID_FLAGS", (bool success) => { 
-				// On success the callback adds a second line to the text that was already built.
-				finaltext += "\n\nScore updated";
+				// The callback adds a second line to the text that was already built.
+				finaltext += success ? "\n\nScore updated" : "\n\nScore upload failed";
 				MainUIControler.Instance.FinishSoloMode(SoloGameMode.FlagMode, ModeName, finaltext, true);});
 		else
 			MainUIControler.Instance.FinishSoloMode(SoloGameMode.FlagMode, ModeName, finaltext, false);

@@ -143,7 +143,7 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
 		
 		if (Social.Active.localUser.authenticated)
 			Social.ReportScore(SaveGameHandler.instance.GetScore("LEADERBOARD_ID_STUNT"), "LEADERBOARD_ID_STUNT", (bool success) => { 
-				finaltext += "\n\nScore updated";
+				finaltext += success ? "\n\nScore updated" : "\n\nScore upload failed";
 				MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext, true);});
 		else
 			MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext, false);

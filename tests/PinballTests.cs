@@ -27,16 +27,16 @@ public class PinballTests : Play
 		var bumper = Level.Find("Bumper").GetComponent<PinballColliders>();
 		for (int hit = 0; hit < 6; hit++)
 			Do("hit Bumper", "wait 0.6");
-		Assert.Equal(bumper.hitMaterial[3], bumper.renderer.material);
+		Assert.Equal(bumper.hitMaterial[3], bumper.renderer.sharedMaterial);
 		Do("hit Bumper", "hit Bumper");
-		Assert.Equal(bumper.hitMaterial[4], bumper.renderer.material);
+		Assert.Equal(bumper.hitMaterial[4], bumper.renderer.sharedMaterial);
 		Assert.Equal("Score: 700", Text("score"));
 
 		Do("hit Bumper#2");
 		Assert.Equal("Score: 725", Text("score"));
 
 		Do("enter Resetter");
-		Assert.Equal(bumper.defaultMaterial, bumper.renderer.material);
+		Assert.Equal(bumper.defaultMaterial, bumper.renderer.sharedMaterial);
 		Do("wait 0.6", "hit Bumper");
 		Assert.Equal("Score: 750", Text("score"));
 	}

@@ -12,6 +12,7 @@ public abstract class Play
 	{
 		PlayerPrefs.DeleteAll();
 		Social.localUser.authenticated = false;
+		Social.online = true;
 	}
 
 	protected static void Load(string mode, params string[] commands)

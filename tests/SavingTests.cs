@@ -25,5 +25,9 @@ public class SavingTests : Play
 		Load("flags", "signin", "enter Flag", "click finish");
 		Assert.Equal("YOU GOT 1 FLAGS.\nWANT TO TRY AGAIN?\n\nUploading score...\n\nScore updated", Text("result"));
 		Assert.True(Level.Find("LeaderboardButton").activeSelf);
+
+		Social.online = false;
+		Load("pinball", "signin", "hit Bumper", "click finish");
+		Assert.Equal("YOU GOT 25 POINTS.\nWANT TO TRY AGAIN?\n\nScore upload failed", Text("result"));
 	}
 }

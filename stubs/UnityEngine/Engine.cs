@@ -208,11 +208,32 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
+
+		public Material() { }
+
+		public Material(Material source)
+		{
+			name = source.name;
+			color = source.color;
+		}
 	}
 
 	public class Renderer : Component
 	{
-		public Material material;
+		public Material sharedMaterial;
+		private Material _own;
+
+		/// <summary>Reading it gives this renderer its own copy of the shared material, as the engine does.</summary>
+		public Material material
+		{
+			get
+			{
+				if (sharedMaterial != null && sharedMaterial != _own)
+					sharedMaterial = _own = new Material(sharedMaterial);
+				return sharedMaterial;
+			}
+			set { sharedMaterial = value; }
+		}
 	}
 
 	public class Rigidbody : Component

@@ -67,12 +67,16 @@ namespace UnityEngine
 		public static readonly LocalUser localUser = new LocalUser();
 		private static readonly Dictionary<string, long> Best = new Dictionary<string, long>();
 
+		/// <summary>Cleared by a test alone, so that uploads fail as they do with no connection.</summary>
+		public static bool online = true;
+
 		/// <summary>The board keeps its best score.</summary>
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
 			long best;
-			Best[board] = Best.TryGetValue(board, out best) ? Math.Max(best, score) : score;
-			callback(true);
+			if (online)
+				Best[board] = Best.TryGetValue(board, out best) ? Math.Max(best, score) : score;
+			callback(online);
 		}
 
 		public static void ShowLeaderboardUI(string board)
