@@ -15,7 +15,7 @@ public class PinballMode : MonoBehaviour, ISinglePlayerGameMode
 	
 	private bool _initialised;
 	
-	[TextAreaAttribute(3, 10)]
+	[TextArea(3, 10)]
 	[SerializeField]
 	private string Description = "This is a mode";
 	

@@ -17,7 +17,7 @@ public class SoloBowlingMode : MonoBehaviour, ISinglePlayerGameMode
 
     public static VehicleParent vp;
 	
-	[TextAreaAttribute(3, 10)]
+	[TextArea(3, 10)]
 	[SerializeField]
 	private string Description = "This is a mode";
 	

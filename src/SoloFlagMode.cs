@@ -20,7 +20,7 @@ public class SoloFlagMode : MonoBehaviour, ISinglePlayerGameMode
 	[HideInInspector] 
     public int flagPositionIndex = 1;
 	
-	[TextAreaAttribute(3, 10)]
+	[TextArea(3, 10)]
 	[SerializeField]
 	private string Description = "This is a mode";
 	

@@ -9,7 +9,7 @@ public class SoloFreeRoam : MonoBehaviour, ISinglePlayerGameMode
 	private SinglePlayerManager spManager;
 	private bool _initialised;
 	
-	[TextAreaAttribute(3, 10)]
+	[TextArea(3, 10)]
 	[SerializeField]
 	private string Description = "This is a mode";
 	

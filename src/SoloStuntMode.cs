@@ -15,7 +15,7 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
 
     private float score;
 	
-	[TextAreaAttribute(3, 10)]
+	[TextArea(3, 10)]
 	[SerializeField]
 	private string Description = "This is a mode";
 	
