@@ -46,9 +46,9 @@ public class PinballColliders : MonoBehaviour
             cooldown = 0;
     }
 	
-	private void OnCollisionEnter(Collision collider)
+	private void OnCollisionEnter(Collision collision)
 	{
-		if (collider.transform.tag != "PlayerCar")
+		if (collision.transform.tag != "PlayerCar")
 			return;
 
 		// The cooldown stops a single bounce from scoring several hits; Update counts it down to
