@@ -113,7 +113,7 @@ public class SoloBowlingMode : MonoBehaviour, ISinglePlayerGameMode
 			MainUIControler.Instance.UpdateSoloModeUI(SoloGameMode.Bowling, "Score: ", _timeRemaining, _score);
 			
 			// Check if position is outside of ground map
-			if (spManager.vehicle.transform.position.y < (bc.lowestPiece) - 100)
+			if (spManager.vehicle.transform.position.y < bc.lowestPiece - 100)
 				ModeFinish();
 		}
 	}

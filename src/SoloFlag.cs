@@ -14,7 +14,7 @@ public class SoloFlag : MonoBehaviour
 	{
 		// This assumes the collider sits two levels below the tagged car root; a collider without
 		// both parents throws here.
-		if(trigger.transform.parent.transform.parent.gameObject.tag != "EnemyCar") return;
+		if(trigger.transform.parent.parent.gameObject.tag != "EnemyCar") return;
 		
 		if(!triggered)
 		{
